@@ -14,10 +14,10 @@ namespace ProcessStartDemo
 
             Process.Start("calc");
         
-            ProcessStartInfo StartWordApp = new ProcessStartInfo("notepad");
-            StartWordApp.WindowStyle = ProcessWindowStyle.Normal;
-            StartWordApp.Arguments = string.Format("{0}\\{1}", networkpath, "welcome.txt");
-            Process.Start(StartWordApp);
+            ProcessStartInfo StartNotepadApp = new ProcessStartInfo("notepad");
+            StartNotepadApp.WindowStyle = ProcessWindowStyle.Normal;
+            StartNotepadApp.Arguments = string.Format("{0}\\{1}", networkpath, "welcome.txt");
+            Process.Start(StartNotepadApp);
    
        
     
